@@ -1,0 +1,20 @@
+internal sealed class StringHasher
+{
+    /// <summary>
+    /// FNV-1a over UTF-16 code units, wrapping on overflow; null hashes to zero.
+    /// </summary>
+    internal static uint ComputeStringHash(string s)
+    {
+        uint num = 0U;
+        if (s != null)
+        {
+            num = 2166136261U;
+            int i;
+            for (i = 0; i < s.Length; i++)
+            {
+                num = ((uint)s[i] ^ num) * 16777619U;
+            }
+        }
+        return num;
+    }
+}
