@@ -864,6 +864,9 @@ namespace WinFormsApp2
 
 		public void checkSQLBase()
 		{
+			db.Open();
+			new SqliteCommand("create table if not exists items (name text, b_on bool, s_on bool, timeframe text, period int, profitpercent numeric, s_summ int, buy_cnt int, coef_m numeric, percent_buy numeric, sellWhenAvgDrop bool, MABuyData int, MASellData int); create table if not exists stats (date int, balanceusdtall numeric, balancebtcall numeric)", db).ExecuteNonQuery();
+			db.Close();
 			SqliteCommand command = new SqliteCommand("ALTER TABLE items ADD COLUMN sellWhenAvgDrop bool", db);
 			db.Open();
 			try
