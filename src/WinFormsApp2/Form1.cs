@@ -81,6 +81,8 @@ namespace WinFormsApp2
 		{
 			InitializeComponent();
 			dataGridView1.AllowUserToAddRows = false;
+			// Mono's grid removes the rows on the Del key without raising UserDeletingRow
+			dataGridView1.KeyDown += (object sender, KeyEventArgs e) => { if (e.KeyCode == Keys.Delete && Type.GetType("Mono.Runtime") != null) DeleteSelectedRows("key"); };
 			this.TimeForStats.CustomFormat = "HH:mm";
 			LogFilter.Items.Add("Все");
 			LogFilter.Items.Add("Только действия");
