@@ -1345,6 +1345,10 @@ namespace WinFormsApp2
 					{
 						sumnoncomplect += BuyItemSum - b_balance.priceUSDT;
 					}
+					else
+					{
+						sumnoncomplect += BuyItemSum;
+					}
 				}
 			}
 			log("Общая сумма, необходимая для работы: " + Math.Round(sum, 2).ToString(), "report");
