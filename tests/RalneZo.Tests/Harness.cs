@@ -41,6 +41,7 @@ namespace RalneZo.Tests
 		protected Harness()
 		{
 			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			SqliteConnection.ClearAllPools();
 			Directory.CreateDirectory(Folder);
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "exchange.json"), Path.Combine(Folder, "exchange.json"));
 			Directory.SetCurrentDirectory(Folder);
