@@ -65,6 +65,7 @@ namespace RalneZo.Tests
 			foreach (Form1 form in forms)
 			{
 				form.working = false;
+				form.timerStats.Dispose();
 				form.Dispose();
 			}
 			Directory.SetCurrentDirectory(Run);
