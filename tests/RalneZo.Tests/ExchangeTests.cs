@@ -10,12 +10,6 @@ namespace RalneZo.Tests
 {
 	public class ExchangeTests : Harness
 	{
-		private void Edit(int row, string column, object value)
-		{
-			Grid.Rows[row].Cells[column].Value = value;
-			Call("dataGridView1_CellEndEdit", Grid, new DataGridViewCellEventArgs(Grid.Columns[column].Index, row));
-		}
-
 		[Fact]
 		public void SumForWorkAddsTheEnabledLaddersLessWhatIsHeld()
 		{

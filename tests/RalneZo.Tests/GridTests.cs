@@ -65,13 +65,6 @@ namespace RalneZo.Tests
 			Assert.Equal("LTCUSDT", Sql("select name from items").Single()[0]);
 		}
 
-		private void Edit(int row, string column, object value)
-		{
-			Grid.Rows[row].Cells[column].Value = value;
-			Call("dataGridView1_CellEndEdit", Grid, new DataGridViewCellEventArgs(Grid.Columns[column].Index, row));
-			Pump(20);
-		}
-
 		[Fact]
 		public void AnEditGoesToThePairAndTheDatabase()
 		{

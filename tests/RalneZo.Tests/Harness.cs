@@ -177,6 +177,14 @@ namespace RalneZo.Tests
 			Pump(50);
 		}
 
+		/// <summary>Ends an edit of a grid cell with the value given.</summary>
+		protected void Edit(int row, string column, object value)
+		{
+			Grid.Rows[row].Cells[column].Value = value;
+			Call("dataGridView1_CellEndEdit", Grid, new DataGridViewCellEventArgs(Grid.Columns[column].Index, row));
+			Pump(20);
+		}
+
 		protected string Log => Get<TextBox>("textBox1").Text;
 
 		protected DataGridView Grid => Get<DataGridView>("dataGridView1");
