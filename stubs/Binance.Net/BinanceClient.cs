@@ -105,8 +105,8 @@ namespace Binance.Net
 		public decimal Locked(string asset)
 		{
 			return OpenOrders.Sum(o => o.Side == OrderSide.Buy
-				? (Symbol(o.Symbol).QuoteAsset == asset ? o.Price * (o.Quantity - o.QuantityFilled) : 0)
-				: (Symbol(o.Symbol).BaseAsset == asset ? o.Quantity - o.QuantityFilled : 0));
+				? (Symbol(o.Symbol).QuoteAsset == asset ? o.Price * o.Quantity : 0)
+				: (Symbol(o.Symbol).BaseAsset == asset ? o.Quantity : 0));
 		}
 	}
 
