@@ -1622,7 +1622,9 @@ namespace WinFormsApp2
 				{
 					return;
 				}
-				System.Diagnostics.Process.Start("https://www.binance.com/ru/trade/" + item.coin + "_" + item.mainCoin + "?layout=pro");
+				string url = "https://www.binance.com/ru/trade/" + item.coin + "_" + item.mainCoin + "?layout=pro";
+				// Mono hands no URL to a browser through shell execute: xdg-open opens it there
+				if (Type.GetType("Mono.Runtime") != null) System.Diagnostics.Process.Start("xdg-open", url); else System.Diagnostics.Process.Start(url);
 			}
 		}
 

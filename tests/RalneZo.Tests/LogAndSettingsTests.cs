@@ -68,15 +68,25 @@ namespace RalneZo.Tests
 		[Fact]
 		public void AClickOnAPairsNameOpensItsTradePage()
 		{
-			Open("ETHBTC");
-			MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
-			click.Invoke(Grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
-
-			// Mono here hands no URL to a browser: the page's opening shows as Process.Start's failure
-			Exception opening = Assert.Throws<TargetInvocationException>(() => click.Invoke(Grid, new object[] { new DataGridViewCellEventArgs(0, 1) })).InnerException;
-			Assert.IsType<System.ComponentModel.Win32Exception>(opening);
-			Assert.Contains("Process.Start", opening.StackTrace);
-			Assert.Contains("Form1.dataGridView1_CellContentClick", opening.StackTrace);
+			// a stand-in xdg-open, first on PATH, records the arguments that it is handed
+			string bin = Path.Combine(Folder, "bin"), opened = Path.Combine(Folder, "opened"), path = Environment.GetEnvironmentVariable("PATH");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf '%s\\n' \"$@\" >> " + opened + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			try
+			{
+				Open("ETHBTC");
+				MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
+				click.Invoke(Grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+				click.Invoke(Grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+				Until(() => File.Exists(opened));
+				Assert.Equal(new[] { "https://www.binance.com/ru/trade/ETH_BTC?layout=pro" }, File.ReadAllLines(opened));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
 		}
 	}
 }
