@@ -84,7 +84,6 @@ namespace Binance.Net.Objects.Spot.SpotData
 		public string ClientOrderId { get; set; }
 		public decimal Price { get; set; }
 		public decimal Quantity { get; set; }
-		public decimal QuantityFilled { get; set; }
 		public string Status { get; set; }
 		public OrderSide Side { get; set; }
 		public OrderType Type { get; set; }
