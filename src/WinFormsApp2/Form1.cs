@@ -148,6 +148,7 @@ namespace WinFormsApp2
 					Balance b = new Balance();
 					b.name = array[i].Asset;
 					b.cnt = array[i].Total;
+					b.free = array[i].Free;
 					this.Balance.Add(b);
 				}
 			}
@@ -177,7 +178,8 @@ namespace WinFormsApp2
 						else if (coin.name == "BTC")
 						{
 							BTCpriceCurrent = c_price.Data.Price;
-							balanceForBuyBTC = coin.cnt;
+							coin.priceBTC = coin.cnt;
+							balanceForBuyBTC = coin.free;
 						}
 					}
 				}
@@ -185,7 +187,7 @@ namespace WinFormsApp2
 				{
 					coin.priceBTC = coin.cnt / BTCpriceCurrent;
 					coin.priceUSDT = coin.cnt;
-					balanceForBuyUSDT = coin.cnt;
+					balanceForBuyUSDT = coin.free;
 				}
 			}
 			decimal balancesumUSDT = 0;

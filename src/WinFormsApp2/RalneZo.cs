@@ -39,6 +39,7 @@ namespace WinFormsApp2
     {
         public string name;
         public decimal cnt;
+        public decimal free;
         public decimal priceUSDT;
         public decimal priceBTC;
         public decimal priceUSDTinOrder;

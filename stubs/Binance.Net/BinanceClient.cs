@@ -168,7 +168,7 @@ namespace Binance.Net.Interfaces.SubClients.Spot
 		{
 			return exchange.Call("GET /api/v3/account", account => new BinanceAccountInfo
 			{
-				Balances = account.Balances.Select(b => new BinanceBalance { Asset = b.Key, Total = b.Value }).ToList()
+				Balances = account.Balances.Select(b => new BinanceBalance { Asset = b.Key, Free = b.Value - account.Locked(b.Key), Total = b.Value }).ToList()
 			});
 		}
 	}

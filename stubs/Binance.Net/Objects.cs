@@ -63,6 +63,7 @@ namespace Binance.Net.Objects.Spot.SpotData
 	public class BinanceBalance
 	{
 		public string Asset { get; set; }
+		public decimal Free { get; set; }
 		public decimal Total { get; set; }
 	}
 

@@ -18,7 +18,8 @@ namespace RalneZo.Tests
 			string[] lines = Get<Label>("label1").Text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 			Assert.Equal(6, lines.Length);
 			Assert.Equal("Баланс по текущему курсу: 9300.00 USDT", lines[1]);
-			Assert.Equal("Свободный баланс: 1000.0 USDT", lines[2]);
+			Assert.Equal("Свободный баланс: 740.00 USDT", lines[2]);
+			Assert.Equal("Баланс по текущему курсу: 0.141667 BTC", lines[4]);
 			Assert.Equal("Свободный баланс: 0.05 BTC", lines[5]);
 			Assert.Equal(4500M, Grid.Rows[1].Cells["sum"].Value);
 			Assert.Equal(800M, Grid.Rows[2].Cells["sum"].Value);
