@@ -36,6 +36,7 @@ namespace WinFormsApp2
 		public int logsCnt = 1000;
 
 		public bool working = false;
+		public int workRun = 0;
 
 		public bool analyseworking = false;
 
@@ -121,12 +122,17 @@ namespace WinFormsApp2
 			{
 				return;
 			}
+			int run = workRun;
 			WebCallResult<BinanceAccountInfo> acc_info = await user.General.GetAccountInfoAsync();
 			if (acc_info.Error != null)
 			{
 				GetErrorInfo(Convert.ToInt16(acc_info.Error.Code));
 				log("Ошибка, жду 5 минут", "err_msg");
 				await Task.Delay(300000);
+				if (run != workRun)
+				{
+					return;
+				}
 				StartChekItems();
 				return;
 			}
@@ -134,6 +140,10 @@ namespace WinFormsApp2
 			{
 				log("Ошибка получения баланса", "err_msg");
 				await Task.Delay(5000);
+				if (run != workRun)
+				{
+					return;
+				}
 				StartChekItems();
 				return;
 			}
@@ -566,7 +576,12 @@ namespace WinFormsApp2
 					}
 				}
 
+				int run = workRun;
 				await Task.Delay(delay);
+				if (run != workRun)
+				{
+					return;
+				}
 				CheckItem(i + 1);
 			}
 			catch (Exception ex)
@@ -736,6 +751,7 @@ namespace WinFormsApp2
 				return;
 			}
 			working = true;
+			workRun++;
 			StartWork.Text = "Остановить работу";
 			StartChekItems();
 
