@@ -746,7 +746,7 @@ namespace WinFormsApp2
 				working = false;
 				analyseworking = false;
 				StartWork.Text = "Начать работу";
-				timerStats.Enabled = true;
+				timerStats.Enabled = false;
 				log("Остановил работу");
 				return;
 			}
@@ -756,6 +756,7 @@ namespace WinFormsApp2
 			StartChekItems();
 
 			timerStats.Interval = 60000; // запуск через минуту
+			timerStats.Tick -= new EventHandler(Stats);
 			timerStats.Tick += new EventHandler(Stats);
 			timerStats.Enabled = true;
 			log("Начал работу");
