@@ -102,7 +102,7 @@ namespace WinFormsApp2
             this.logIn.TabIndex = 3;
             this.logIn.Text = "Войти в Binance";
             this.logIn.UseVisualStyleBackColor = true;
-            this.logIn.Click += new System.EventHandler(this.start_Click);
+            this.logIn.Click += new System.EventHandler(this.logIn_Click);
             // 
             // StartWork
             // 
@@ -113,7 +113,7 @@ namespace WinFormsApp2
             this.StartWork.TabIndex = 6;
             this.StartWork.Text = "Начать работу";
             this.StartWork.UseVisualStyleBackColor = true;
-            this.StartWork.Click += new System.EventHandler(this.button2_Click);
+            this.StartWork.Click += new System.EventHandler(this.StartWork_Click);
             // 
             // dataGridView1
             // 
@@ -547,7 +547,7 @@ namespace WinFormsApp2
             this.proxyip.Name = "proxyip";
             this.proxyip.Size = new System.Drawing.Size(94, 20);
             this.proxyip.TabIndex = 26;
-            this.proxyip.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+            this.proxyip.TextChanged += new System.EventHandler(this.proxyip_TextChanged);
             // 
             // Form1
             // 

@@ -592,7 +592,7 @@ namespace WinFormsApp2
 			}
 		}
 
-		private async void start_Click(object sender, EventArgs e)
+		private async void logIn_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -739,7 +739,7 @@ namespace WinFormsApp2
 			}
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void StartWork_Click(object sender, EventArgs e)
 		{
 			if (working)
 			{
@@ -1786,7 +1786,7 @@ namespace WinFormsApp2
 			return "Закр";
 		}
 
-		private void textBox2_TextChanged(object sender, EventArgs e)
+		private void proxyip_TextChanged(object sender, EventArgs e)
 		{
 			proxy_ip = proxyip.Text;
 			proxyip.Text = proxy_ip;

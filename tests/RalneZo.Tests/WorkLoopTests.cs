@@ -12,7 +12,7 @@ namespace RalneZo.Tests
 		public void WorkLoopReadsBalancesAndPostsEachPairToTheLicenceServer()
 		{
 			LoggedIn("ETHUSDT", "LTCUSDT");
-			Call("button2_Click", null, EventArgs.Empty);
+			Call("StartWork_Click", null, EventArgs.Empty);
 			Until(() => Log.Contains("Нет подписки, либо введен неверный ключ"));
 
 			string[] lines = Get<Label>("label1").Text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
@@ -25,7 +25,7 @@ namespace RalneZo.Tests
 			Assert.Equal(800M, Grid.Rows[2].Cells["sum"].Value);
 			Assert.Contains("Анализирую ETHUSDT", Log);
 			Assert.Equal(1.5M, Pair("ETHUSDT").cnt);
-			Call("button2_Click", null, EventArgs.Empty);
+			Call("StartWork_Click", null, EventArgs.Empty);
 			Assert.Contains("Остановил работу", Log);
 			Assert.False(Form.working);
 		}
@@ -68,7 +68,7 @@ namespace RalneZo.Tests
 		public void HourlyStatsAreWrittenByTheTimer()
 		{
 			LoggedIn("ETHUSDT");
-			Call("button2_Click", null, EventArgs.Empty);
+			Call("StartWork_Click", null, EventArgs.Empty);
 			Form.timerStats.Interval = 20;
 			Until(() => Sql("select * from stats where balanceusdtall > 0").Count > 0);
 
