@@ -804,12 +804,12 @@ namespace WinFormsApp2
 			dataGridView1.Rows.Add("***");
 			while (sqliteDataReader.Read())
 			{
-				string text = sqliteDataReader["name"].ToString();
+				string name = sqliteDataReader["name"].ToString();
 				bool b_on = Convert.ToBoolean(sqliteDataReader["b_on"]);
 				bool s_on = Convert.ToBoolean(sqliteDataReader["s_on"]);
-				string text2 = sqliteDataReader["timeframe"].ToString();
-				int num = Convert.ToInt16(sqliteDataReader["period"]);
-				decimal num2 = Convert.ToDecimal(sqliteDataReader["profitpercent"]);
+				string timeframeName = sqliteDataReader["timeframe"].ToString();
+				int period = Convert.ToInt16(sqliteDataReader["period"]);
+				decimal profitpercent = Convert.ToDecimal(sqliteDataReader["profitpercent"]);
 				int s_summ = Convert.ToInt16(sqliteDataReader["s_summ"]);
 				int buy_cnt = Convert.ToInt16(sqliteDataReader["buy_cnt"]);
 				decimal coef_m = Convert.ToDecimal(sqliteDataReader["coef_m"]);
@@ -820,20 +820,20 @@ namespace WinFormsApp2
 				int MABuyData = Convert.ToInt16((sqliteDataReader["MABuyData"] == DBNull.Value) ? (short)4 : sqliteDataReader["MABuyData"]);
 				int MASellData = Convert.ToInt16((sqliteDataReader["MASellData"] == DBNull.Value) ? (short)4 : sqliteDataReader["MASellData"]);
 
-				string mainCoin = (text.Substring(text.Length - 4, 4) == "USDT") ? "USDT" : "BTC";
-				string coin = text.Replace(mainCoin, "");
+				string mainCoin = (name.Substring(name.Length - 4, 4) == "USDT") ? "USDT" : "BTC";
+				string coin = name.Replace(mainCoin, "");
 				decimal priceUSDT = 0;
-				DataGridViewComboBoxCell.ObjectCollection items = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("timeframe")]).Items;
-				int idx = items.IndexOf(text2);
+				DataGridViewComboBoxCell.ObjectCollection timeframeItems = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("timeframe")]).Items;
+				int idx = timeframeItems.IndexOf(timeframeName);
 
-				DataGridViewComboBoxCell.ObjectCollection items2 = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("MABuyData")]).Items;
+				DataGridViewComboBoxCell.ObjectCollection maDataItems = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("MABuyData")]).Items;
 
-				int idx1 = items2.IndexOf(GetMADataName(MABuyData));
-				int idx2 = items2.IndexOf(GetMADataName(MASellData));
+				int idxBuy = maDataItems.IndexOf(GetMADataName(MABuyData));
+				int idxSell = maDataItems.IndexOf(GetMADataName(MASellData));
 
 				dataGridView1.Rows.Add(new object[]
 				{
-					text,
+					name,
 					priceUSDT,
 					Convert.ToInt32(0),
 					Convert.ToDecimal(0),
@@ -841,25 +841,25 @@ namespace WinFormsApp2
 					b_on,
 					s_on,
 					sellWhenAvgDrop,
-					items[idx],
-					num.ToString(),
-					items2[idx1].ToString(),
-					items2[idx2].ToString(),
-					num2.ToString(),
+					timeframeItems[idx],
+					period.ToString(),
+					maDataItems[idxBuy].ToString(),
+					maDataItems[idxSell].ToString(),
+					profitpercent.ToString(),
 					s_summ.ToString(),
 					percent_buy.ToString(),
 					buy_cnt.ToString(),
 					coef_m.ToString()
 				});
-				Binance.Net.Enums.KlineInterval timeframe = ParseKlineInterval(text2);
+				Binance.Net.Enums.KlineInterval timeframe = ParseKlineInterval(timeframeName);
 				Item item = new Item();
-				item.name = text;
+				item.name = name;
 				item.priceUSDT = priceUSDT;
 				item.IsBuyEnabled = b_on;
 				item.IsSellEnabled = s_on;
 				item.timeframe = timeframe;
-				item.period = num;
-				item.profitpercent = num2;
+				item.period = period;
+				item.profitpercent = profitpercent;
 				item.s_summ = s_summ;
 				item.buy_cnt = buy_cnt;
 				item.percent_buy = percent_buy;
@@ -1063,13 +1063,13 @@ namespace WinFormsApp2
 			this.db.Open();
 			command.ExecuteNonQuery();
 			this.db.Close();
-			DataGridViewComboBoxCell.ObjectCollection items = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("timeframe")]).Items;
+			DataGridViewComboBoxCell.ObjectCollection timeframeItems = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("timeframe")]).Items;
 
-			int idx = items.IndexOf("5m");
+			int idx = timeframeItems.IndexOf("5m");
 
-			DataGridViewComboBoxCell.ObjectCollection items2 = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("MABuyData")]).Items;
+			DataGridViewComboBoxCell.ObjectCollection maDataItems = ((DataGridViewComboBoxColumn)this.dataGridView1.Columns[GetGridColumnId("MABuyData")]).Items;
 
-			int idx1 = items2.IndexOf("Закр");
+			int idxMA = maDataItems.IndexOf("Закр");
 
 			dataGridView1.Rows.Add(new object[]
 					  {
@@ -1081,10 +1081,10 @@ namespace WinFormsApp2
 					   b_on,
 					   s_on,
 					   sellWhenAvgDrop,
-					   items[idx],
+					   timeframeItems[idx],
 					   period.ToString(),
-					   items2[idx1].ToString(),
-					   items2[idx1].ToString(),
+					   maDataItems[idxMA].ToString(),
+					   maDataItems[idxMA].ToString(),
 					   profitpercent.ToString(),
 					   s_summ.ToString(),
 					   percent_buy.ToString(),
