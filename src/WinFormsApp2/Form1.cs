@@ -229,11 +229,11 @@ namespace WinFormsApp2
 					}
 				}
 			}
-			Balance BUSD = Balance.Find((Balance x) => { return x.name == "USDT"; });
-			if (BUSD != null)
+			Balance BUSDT = Balance.Find((Balance x) => { return x.name == "USDT"; });
+			if (BUSDT != null)
 			{
-				balancesumUSDT += BUSD.priceUSDT;
-				balancesumBTC += BUSD.priceBTC;
+				balancesumUSDT += BUSDT.priceUSDT;
+				balancesumBTC += BUSDT.priceBTC;
 			}
 
 
@@ -273,11 +273,11 @@ namespace WinFormsApp2
 				}
 			}
 
-			BUSD = Balance.Find((Balance x) => { return x.name == "USDT"; });
-			if (BUSD != null)
+			BUSDT = Balance.Find((Balance x) => { return x.name == "USDT"; });
+			if (BUSDT != null)
 			{
-				balanceusdtall += BUSD.priceUSDT;
-				balancebtcall += BUSD.priceBTC;
+				balanceusdtall += BUSDT.priceUSDT;
+				balancebtcall += BUSDT.priceBTC;
 			}
 			BBTC = Balance.Find((Balance x) => { return x.name == "BTC"; });
 			if (BBTC != null)
@@ -390,17 +390,17 @@ namespace WinFormsApp2
 				}
 				Items[i].CurPrice = price.Data.Price;
 
-				List<BinanceTrade> yy = ut.Data.ToList();
+				List<BinanceTrade> trades = ut.Data.ToList();
 				long tradeid = 0;
 				string s_symbol = "";
 				DateTime tradetime = new DateTime();
 				decimal sum = 0;
 				string type = "";
-				if (yy.Count > 0)
+				if (trades.Count > 0)
 				{
-					for (int j = 0; j <= yy.Count; j++)
+					for (int j = 0; j <= trades.Count; j++)
 					{
-						if (j == yy.Count)
+						if (j == trades.Count)
 						{
 							TradeHistoryEntry uTH = new TradeHistoryEntry();
 							uTH.name = s_symbol;
@@ -409,17 +409,17 @@ namespace WinFormsApp2
 							uTH.type = type;
 							UserTradesHistory.Add(uTH);
 						}
-						else if (yy[j].OrderId == tradeid)
+						else if (trades[j].OrderId == tradeid)
 						{
-							sum += yy[j].QuoteQuantity;
+							sum += trades[j].QuoteQuantity;
 						}
 						else if (tradeid == 0)
 						{
-							sum = yy[j].QuoteQuantity;
-							s_symbol = yy[j].Symbol;
-							tradetime = yy[j].TradeTime;
-							type = (yy[j].IsBuyer) ? "buy" : "sell";
-							tradeid = yy[j].OrderId;
+							sum = trades[j].QuoteQuantity;
+							s_symbol = trades[j].Symbol;
+							tradetime = trades[j].TradeTime;
+							type = (trades[j].IsBuyer) ? "buy" : "sell";
+							tradeid = trades[j].OrderId;
 
 						}
 						else
@@ -431,11 +431,11 @@ namespace WinFormsApp2
 							uTH.type = type;
 							UserTradesHistory.Add(uTH);
 
-							sum = yy[j].QuoteQuantity;
-							s_symbol = yy[j].Symbol;
-							tradetime = yy[j].TradeTime;
-							type = (yy[j].IsBuyer) ? "buy" : "sell";
-							tradeid = yy[j].OrderId;
+							sum = trades[j].QuoteQuantity;
+							s_symbol = trades[j].Symbol;
+							tradetime = trades[j].TradeTime;
+							type = (trades[j].IsBuyer) ? "buy" : "sell";
+							tradeid = trades[j].OrderId;
 						}
 					}
 				}
@@ -635,25 +635,25 @@ namespace WinFormsApp2
 					AddNewRowGrid.Enabled = true;
 				}
 
-				WebRequest mwr = WebRequest.Create(server_url);
+				WebRequest request = WebRequest.Create(server_url);
 				if (proxy_ip != "")
 				{
-					mwr.Proxy = new WebProxy(proxy_ip + ":" + proxy_port);
-					mwr.Proxy.Credentials = new NetworkCredential(proxy_login, proxy_password);
+					request.Proxy = new WebProxy(proxy_ip + ":" + proxy_port);
+					request.Proxy.Credentials = new NetworkCredential(proxy_login, proxy_password);
 				}
-				mwr.Method = "POST";
+				request.Method = "POST";
 				string postData = "steamid=" + RalneZo.Properties.Settings.Default.Steamid;
 				postData += "&secretkey=" + RalneZo.Properties.Settings.Default.STEsecretkey;
 				postData += "&c=" + (APIkey + APIsecret).GetHashCode().ToString();
 				postData += "&p=info";
 				postData += "&version=" + version;
 				byte[] byteArray = Encoding.UTF8.GetBytes(postData);
-				mwr.ContentType = "application/x-www-form-urlencoded";
-				mwr.ContentLength = byteArray.Length;
+				request.ContentType = "application/x-www-form-urlencoded";
+				request.ContentLength = byteArray.Length;
 				Stream stream = null;
 				try
 				{
-					stream = mwr.GetRequestStream();
+					stream = request.GetRequestStream();
 				}
 				catch (Exception ex)
 				{
@@ -666,7 +666,7 @@ namespace WinFormsApp2
 				WebResponse webResponse = null;
 				try
 				{
-					webResponse = mwr.GetResponse();
+					webResponse = request.GetResponse();
 				}
 				catch (Exception ex)
 				{
@@ -689,25 +689,25 @@ namespace WinFormsApp2
 					switch (action.action)
 					{
 						case "version":
-							decimal sverver;
-							decimal sverklient;
+							decimal serverVersion;
+							decimal clientVersion;
 							try
 							{
-								sverklient = Convert.ToDecimal(version);
+								clientVersion = Convert.ToDecimal(version);
 							}
 							catch
 							{
-								sverklient = Convert.ToDecimal(version.Replace(".", ","));
+								clientVersion = Convert.ToDecimal(version.Replace(".", ","));
 							}
 							try
 							{
-								sverver = Convert.ToDecimal(action.msg);
+								serverVersion = Convert.ToDecimal(action.msg);
 							}
 							catch
 							{
-								sverver = Convert.ToDecimal(action.msg.Replace(".", ","));
+								serverVersion = Convert.ToDecimal(action.msg.Replace(".", ","));
 							}
-							if (sverver > sverklient)
+							if (serverVersion > clientVersion)
 							{
 								log("Ваша версия меньше чем версия сервера, обновите клиента", "err_msg");
 								StartWork.Enabled = false;
@@ -934,59 +934,59 @@ namespace WinFormsApp2
 
 		public Binance.Net.Enums.KlineInterval ParseKlineInterval(string timeframe)
 		{
-			Binance.Net.Enums.KlineInterval timer = Binance.Net.Enums.KlineInterval.OneMinute;
+			Binance.Net.Enums.KlineInterval interval = Binance.Net.Enums.KlineInterval.OneMinute;
 
 			switch (timeframe)
 			{
 				case "1m":
-					timer = Binance.Net.Enums.KlineInterval.OneMinute;
+					interval = Binance.Net.Enums.KlineInterval.OneMinute;
 					break;
 				case "3m":
-					timer = Binance.Net.Enums.KlineInterval.ThreeMinutes;
+					interval = Binance.Net.Enums.KlineInterval.ThreeMinutes;
 					break;
 				case "5m":
-					timer = Binance.Net.Enums.KlineInterval.FiveMinutes;
+					interval = Binance.Net.Enums.KlineInterval.FiveMinutes;
 					break;
 				case "15m":
-					timer = Binance.Net.Enums.KlineInterval.FifteenMinutes;
+					interval = Binance.Net.Enums.KlineInterval.FifteenMinutes;
 					break;
 				case "30m":
-					timer = Binance.Net.Enums.KlineInterval.ThirtyMinutes;
+					interval = Binance.Net.Enums.KlineInterval.ThirtyMinutes;
 					break;
 				case "1h":
-					timer = Binance.Net.Enums.KlineInterval.OneHour;
+					interval = Binance.Net.Enums.KlineInterval.OneHour;
 					break;
 				case "2h":
-					timer = Binance.Net.Enums.KlineInterval.TwoHour;
+					interval = Binance.Net.Enums.KlineInterval.TwoHour;
 					break;
 				case "4h":
-					timer = Binance.Net.Enums.KlineInterval.FourHour;
+					interval = Binance.Net.Enums.KlineInterval.FourHour;
 					break;
 				case "6h":
-					timer = Binance.Net.Enums.KlineInterval.SixHour;
+					interval = Binance.Net.Enums.KlineInterval.SixHour;
 					break;
 				case "8h":
-					timer = Binance.Net.Enums.KlineInterval.EightHour;
+					interval = Binance.Net.Enums.KlineInterval.EightHour;
 					break;
 				case "12h":
-					timer = Binance.Net.Enums.KlineInterval.TwelveHour;
+					interval = Binance.Net.Enums.KlineInterval.TwelveHour;
 					break;
 				case "1d":
-					timer = Binance.Net.Enums.KlineInterval.OneDay;
+					interval = Binance.Net.Enums.KlineInterval.OneDay;
 					break;
 				case "3d":
-					timer = Binance.Net.Enums.KlineInterval.ThreeDay;
+					interval = Binance.Net.Enums.KlineInterval.ThreeDay;
 					break;
 				case "1w":
-					timer = Binance.Net.Enums.KlineInterval.OneWeek;
+					interval = Binance.Net.Enums.KlineInterval.OneWeek;
 					break;
 				case "1M":
-					timer = Binance.Net.Enums.KlineInterval.OneMonth;
+					interval = Binance.Net.Enums.KlineInterval.OneMonth;
 					break;
 				default:
 					break;
 			}
-			return timer;
+			return interval;
 		}
 
 
@@ -1169,7 +1169,7 @@ namespace WinFormsApp2
 			string SymbolName = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
 
 
-			Item item1 = Items.Find((Item x) => { return x.name == SymbolName; });
+			Item item = Items.Find((Item x) => { return x.name == SymbolName; });
 
 			switch (name)
 			{
@@ -1292,40 +1292,40 @@ namespace WinFormsApp2
 			switch (name)
 			{
 				case "b_on":
-					item1.IsBuyEnabled = Convert.ToBoolean(value);
+					item.IsBuyEnabled = Convert.ToBoolean(value);
 					break;
 				case "s_on":
-					item1.IsSellEnabled = Convert.ToBoolean(value);
+					item.IsSellEnabled = Convert.ToBoolean(value);
 					break;
 				case "timeframe":
-					item1.timeframe = ParseKlineInterval(value);
+					item.timeframe = ParseKlineInterval(value);
 					break;
 				case "period":
-					item1.period = Convert.ToInt16(value);
+					item.period = Convert.ToInt16(value);
 					break;
 				case "profitpercent":
-					item1.profitpercent = Convert.ToDecimal(value);
+					item.profitpercent = Convert.ToDecimal(value);
 					break;
 				case "s_summ":
-					item1.s_summ = Convert.ToInt16(value);
+					item.s_summ = Convert.ToInt16(value);
 					break;
 				case "buy_cnt":
-					item1.buy_cnt = Convert.ToInt16(value);
+					item.buy_cnt = Convert.ToInt16(value);
 					break;
 				case "coef_m":
-					item1.coef_m = Convert.ToDecimal(value);
+					item.coef_m = Convert.ToDecimal(value);
 					break;
 				case "percent_buy":
-					item1.percent_buy = Convert.ToDecimal(value);
+					item.percent_buy = Convert.ToDecimal(value);
 					break;
 				case "sellWhenAvgDrop":
-					item1.sellWhenAvgDrop = Convert.ToBoolean(value);
+					item.sellWhenAvgDrop = Convert.ToBoolean(value);
 					break;
 				case "MABuyData":
-					item1.MABuyData = GetMADataID(value);
+					item.MABuyData = GetMADataID(value);
 					break;
 				case "MASellData":
-					item1.MASellData = GetMADataID(value);
+					item.MASellData = GetMADataID(value);
 					break;
 			}
 			if (name == "MABuyData" || name == "MASellData")
@@ -1463,21 +1463,21 @@ namespace WinFormsApp2
 			log("Общий профит " + "BTC: " + Math.Round(sumProfitBTC, 6).ToString(), "report");
 		}
 
-		public async void SellItem(string coin, decimal quantity1, decimal price1)
+		public async void SellItem(string symbol, decimal quantity, decimal price)
 		{
-			if (coin.Substring(coin.Length - 4, 4) == "USDT")
+			if (symbol.Substring(symbol.Length - 4, 4) == "USDT")
 			{
-				log("Продаю " + coin + " количество: " + quantity1 + " цена: " + price1 + " сумма: " + Math.Round(quantity1 * price1, 2).ToString(), "itemAction");
+				log("Продаю " + symbol + " количество: " + quantity + " цена: " + price + " сумма: " + Math.Round(quantity * price, 2).ToString(), "itemAction");
 			}
 			else
 			{
-				log("Продаю " + coin + " количество: " + quantity1 + " цена: " + price1 + " сумма: " + Math.Round(quantity1 * price1, 6).ToString(), "itemAction");
+				log("Продаю " + symbol + " количество: " + quantity + " цена: " + price + " сумма: " + Math.Round(quantity * price, 6).ToString(), "itemAction");
 			}
 			if (demo)
 			{
 				return;
 			}
-			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(coin, OrderSide.Sell, OrderType.Limit, new decimal?(quantity1), null, null, new decimal?(price1), new TimeInForce?(TimeInForce.GoodTillCancel), null, null, null, null);
+			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(symbol, OrderSide.Sell, OrderType.Limit, new decimal?(quantity), null, null, new decimal?(price), new TimeInForce?(TimeInForce.GoodTillCancel), null, null, null, null);
 			if (webCallResult.Success)
 			{
 				log("Заказ на продажу размещен", "itemAction");
@@ -1487,21 +1487,21 @@ namespace WinFormsApp2
 				log(webCallResult.Error.Message, "err_msg");
 			}
 		}
-		public async void BuyItem(string coin, decimal quantity1, decimal price1)
+		public async void BuyItem(string symbol, decimal quantity, decimal price)
 		{
-			if (coin.Substring(coin.Length - 4, 4) == "USDT")
+			if (symbol.Substring(symbol.Length - 4, 4) == "USDT")
 			{
-				log("Покупаю " + coin + " количество: " + quantity1 + " цена: " + price1 + " сумма: " + Math.Round(quantity1 * price1, 2).ToString(), "itemAction");
+				log("Покупаю " + symbol + " количество: " + quantity + " цена: " + price + " сумма: " + Math.Round(quantity * price, 2).ToString(), "itemAction");
 			}
 			else
 			{
-				log("Покупаю " + coin + " количество: " + quantity1 + " цена: " + price1 + " сумма: " + Math.Round(quantity1 * price1, 6).ToString(), "itemAction");
+				log("Покупаю " + symbol + " количество: " + quantity + " цена: " + price + " сумма: " + Math.Round(quantity * price, 6).ToString(), "itemAction");
 			}
 			if (demo)
 			{
 				return;
 			}
-			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(coin, OrderSide.Buy, OrderType.Limit, new decimal?(quantity1), null, null, new decimal?(price1), new TimeInForce?(TimeInForce.GoodTillCancel), null, null, null, null);
+			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(symbol, OrderSide.Buy, OrderType.Limit, new decimal?(quantity), null, null, new decimal?(price), new TimeInForce?(TimeInForce.GoodTillCancel), null, null, null, null);
 			if (webCallResult.Success)
 			{
 				log("Заказ на покупку размещен", "itemAction");
@@ -1512,17 +1512,17 @@ namespace WinFormsApp2
 			}
 		}
 
-		public async void RemoveOrder(string coin, long orderId)
+		public async void RemoveOrder(string symbol, long orderId)
 		{
-			log("Удаляю заказ " + coin, "itemAction");
+			log("Удаляю заказ " + symbol, "itemAction");
 			if (demo)
 			{
 				return;
 			}
-			WebCallResult<BinanceCanceledOrder> webCallResult = await user.Spot.Order.CancelOrderAsync(coin, orderId);
+			WebCallResult<BinanceCanceledOrder> webCallResult = await user.Spot.Order.CancelOrderAsync(symbol, orderId);
 			if (webCallResult.Success)
 			{
-				log(coin + " Заказ удален", "itemAction");
+				log(symbol + " Заказ удален", "itemAction");
 			}
 			else
 			{
