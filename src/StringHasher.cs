@@ -9,10 +9,9 @@ internal sealed class StringHasher
         if (s != null)
         {
             num = 2166136261U;
-            int i;
-            for (i = 0; i < s.Length; i++)
+            for (int i = 0; i < s.Length; i++)
             {
-                num = ((uint)s[i] ^ num) * 16777619U;
+                num = (s[i] ^ num) * 16777619U;
             }
         }
         return num;

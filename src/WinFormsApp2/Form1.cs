@@ -222,7 +222,7 @@ namespace WinFormsApp2
 						{
 							if (row.Cells[0].Value.ToString().Equals(Items[i].name))
 							{
-								row.Cells[1].Value = Convert.ToDecimal(Math.Round(b.priceUSDT, 2));
+								row.Cells[1].Value = Math.Round(b.priceUSDT, 2);
 								break;
 							}
 						}
@@ -247,7 +247,7 @@ namespace WinFormsApp2
 				{
 					if (row.Cells[0].Value.ToString().Equals("BTCUSDT"))
 					{
-						row.Cells[1].Value = Convert.ToDecimal(Math.Round(BBTC.priceUSDT, 2));
+						row.Cells[1].Value = Math.Round(BBTC.priceUSDT, 2);
 						break;
 					}
 				}
@@ -256,8 +256,7 @@ namespace WinFormsApp2
 			balanceusdtall = 0;
 			foreach (Balance b in Balance)
 			{
-				Item fitem;
-				fitem = Items.Find((Item x) => { return x.coin == b.name && x.IsSellEnabled; });
+				Item fitem = Items.Find((Item x) => { return x.coin == b.name && x.IsSellEnabled; });
 				if (fitem != null && fitem.name != "BTC")
 				{
 					if (fitem.mainCoin == "USDT")
@@ -563,8 +562,8 @@ namespace WinFormsApp2
 							{
 								if (row.Cells[0].Value.ToString().Equals(Items[i].name))
 								{
-									row.Cells[GetGridColumnId("avgBuyPrice")].Value = Convert.ToDecimal(action.Quantity); ;
-									row.Cells[GetGridColumnId("CurPricePercent")].Value = Convert.ToDecimal(Math.Round(100 - Items[i].CurPrice * 100 / action.Quantity, 0));
+									row.Cells[GetGridColumnId("avgBuyPrice")].Value = action.Quantity;
+									row.Cells[GetGridColumnId("CurPricePercent")].Value = Math.Round(100 - Items[i].CurPrice * 100 / action.Quantity, 0);
 									break;
 								}
 							}
@@ -817,8 +816,8 @@ namespace WinFormsApp2
 
 				bool sellWhenAvgDrop = Convert.ToBoolean((sqliteDataReader["sellWhenAvgDrop"] == DBNull.Value) ? true : sqliteDataReader["sellWhenAvgDrop"]);
 
-				int MABuyData = Convert.ToInt16((sqliteDataReader["MABuyData"] == DBNull.Value) ? (short)4 : sqliteDataReader["MABuyData"]);
-				int MASellData = Convert.ToInt16((sqliteDataReader["MASellData"] == DBNull.Value) ? (short)4 : sqliteDataReader["MASellData"]);
+				int MABuyData = Convert.ToInt16((sqliteDataReader["MABuyData"] == DBNull.Value) ? 4 : sqliteDataReader["MABuyData"]);
+				int MASellData = Convert.ToInt16((sqliteDataReader["MASellData"] == DBNull.Value) ? 4 : sqliteDataReader["MASellData"]);
 
 				string mainCoin = (name.Substring(name.Length - 4, 4) == "USDT") ? "USDT" : "BTC";
 				string coin = name.Replace(mainCoin, "");
@@ -835,9 +834,9 @@ namespace WinFormsApp2
 				{
 					name,
 					priceUSDT,
-					Convert.ToInt32(0),
-					Convert.ToDecimal(0),
-					Convert.ToDecimal(0),
+					0,
+					0M,
+					0M,
 					b_on,
 					s_on,
 					sellWhenAvgDrop,
@@ -1048,7 +1047,7 @@ namespace WinFormsApp2
 			decimal profitpercent = 1M;
 			int s_summ = 17;
 			int buy_cnt = 7;
-			decimal coef_m = Convert.ToDecimal("1");
+			decimal coef_m = 1M;
 			decimal percent_buy = 5M;
 			decimal priceUSDT = 0;
 			bool sellWhenAvgDrop = true;
@@ -1075,9 +1074,9 @@ namespace WinFormsApp2
 					  {
 					   name,
 								priceUSDT,
-								Convert.ToInt32(0),
-								Convert.ToDecimal(0),
-								Convert.ToDecimal(0),
+								0,
+								0M,
+								0M,
 					   b_on,
 					   s_on,
 					   sellWhenAvgDrop,
@@ -1358,8 +1357,7 @@ namespace WinFormsApp2
 						BuyItemSum += BuyItemSumCurrent;
 					}
 					sum += BuyItemSum;
-					Balance b_balance;
-					b_balance = Balance.Find((Balance x) => { return x.name == Items[i].coin; });
+					Balance b_balance = Balance.Find((Balance x) => { return x.name == Items[i].coin; });
 					if (b_balance != null)
 					{
 						sumnoncomplect += BuyItemSum - b_balance.priceUSDT;
@@ -1477,7 +1475,7 @@ namespace WinFormsApp2
 			{
 				return;
 			}
-			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(symbol, OrderSide.Sell, OrderType.Limit, new decimal?(quantity), null, null, new decimal?(price), new TimeInForce?(TimeInForce.GoodTillCancel), null, null, null, null);
+			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(symbol, OrderSide.Sell, OrderType.Limit, quantity, null, null, price, TimeInForce.GoodTillCancel, null, null, null, null);
 			if (webCallResult.Success)
 			{
 				log("Заказ на продажу размещен", "itemAction");
@@ -1501,7 +1499,7 @@ namespace WinFormsApp2
 			{
 				return;
 			}
-			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(symbol, OrderSide.Buy, OrderType.Limit, new decimal?(quantity), null, null, new decimal?(price), new TimeInForce?(TimeInForce.GoodTillCancel), null, null, null, null);
+			WebCallResult<BinancePlacedOrder> webCallResult = await user.Spot.Order.PlaceOrderAsync(symbol, OrderSide.Buy, OrderType.Limit, quantity, null, null, price, TimeInForce.GoodTillCancel, null, null, null, null);
 			if (webCallResult.Success)
 			{
 				log("Заказ на покупку размещен", "itemAction");
